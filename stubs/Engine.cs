@@ -61,8 +61,14 @@ namespace UnityEngine
     {
         public Vector3 size = new Vector3(1, 1, 1);
 
-        internal float[] Min => new[] { transform.position.x - size.x / 2, transform.position.y - size.y / 2, transform.position.z - size.z / 2 };
-        internal float[] Max => new[] { transform.position.x + size.x / 2, transform.position.y + size.y / 2, transform.position.z + size.z / 2 };
+        internal float[] Min => Corner(-1);
+        internal float[] Max => Corner(1);
+
+        float[] Corner(float side)
+        {
+            Vector3 p = transform.position;
+            return new[] { p.x + side * size.x / 2, p.y + side * size.y / 2, p.z + side * size.z / 2 };
+        }
     }
 
     public static class Physics
