@@ -14,9 +14,9 @@ public class Zoom : MonoBehaviour
     void Awake()
     {
         camera = GetComponent<Camera>();
-        if (camera)
+        if (camera && currentZoom == 0)
         {
-            // The camera's own FOV overrides the inspector value.
+            // The camera's own FOV overrides the inspector value; a zoomed FOV was set by Update, not the default.
             defaultFOV = camera.fieldOfView;
         }
     }

@@ -94,7 +94,7 @@ public class JobTests
     public void ZoomStepsAndClamps()
     {
         Camera camera = Get<Camera>("Camera");
-        Run("scroll 10");
+        Run("scroll 10", "send Camera Awake", "scroll 0");
         Assert.Equal(37.5, camera.fieldOfView, 0.01);
         Run("scroll 30");
         Assert.Equal(15, camera.fieldOfView, 0.01);
