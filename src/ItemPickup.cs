@@ -16,7 +16,7 @@ public class ItemPickup : MonoBehaviour
     void Start()
     {
         // Discards whatever rotation the item was placed with.
-        transform.rotation = Quaternion.Euler(new Vector3(0.0f, 0.0f, 0.0f));
+        transform.rotation = Quaternion.identity;
     }
 
     void Collect()
